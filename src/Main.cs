@@ -21,8 +21,7 @@ namespace MyBepInExPlugin
         public void Awake()
         {
             logger.LogInfo("Biome Variant Display loaded");
-            Assembly assembly = Assembly.GetExecutingAssembly();
-            HarmonyInstance.PatchAll(assembly);
+            HarmonyInstance.PatchAll(Assembly.GetExecutingAssembly());
         }
 
         [HarmonyPatch(typeof(Minimap), "UpdateBiome")]
