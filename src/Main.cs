@@ -36,7 +36,7 @@ namespace MyBepInExPlugin
                     BiomeSector biomeData = player.GetCurrentBiomeData();
                     if (biomeData == BiomeSector.Empty) return;
                     if (!biomeData.AltBiomes.Any()) return;
-                    var result = string.Join<AltBiome>(", ", biomeData.AltBiomes);
+                    var result = string.Join(", ", biomeData.AltBiomes);
                     result = biomeData.GetName(false) + "\n" + result.Replace(" ( - )", "").Replace("Modifier: ", "").Replace(" " + biomeData.GetName(false), "");
                     __instance.m_biomeNameSmall.text = result;
                     __instance.m_biomeNameSmall.verticalAlignment = TMPro.VerticalAlignmentOptions.Top;
@@ -48,7 +48,7 @@ namespace MyBepInExPlugin
                     if (explored)
                     {
                         BiomeSector biomeData = WorldGenerator.instance.GetBiomeSector(pos, false);
-                        var result = string.Join<AltBiome>(", ", biomeData.AltBiomes);
+                        var result = string.Join(", ", biomeData.AltBiomes);
                         result = biomeData.GetName(false) + "\n" + result.Replace(" ( - )", "").Replace("Modifier: ", "").Replace(" " + biomeData.GetName(false), "");
                         __instance.m_biomeNameLarge.text = result;
                         __instance.m_biomeNameLarge.verticalAlignment = TMPro.VerticalAlignmentOptions.Top;
